@@ -1,0 +1,19 @@
+using UnityEngine;
+using UnityEngine.UI;
+
+/// <summary>
+/// Both methods are empty, so this component does nothing.
+/// </summary>
+public class SteeringScript : MonoBehaviour 
+{
+
+    void Start () 
+    {
+        
+    }
+
+    void Update () 
+    {
+
+	}
+}
