@@ -310,9 +310,6 @@ public class SpinningWheel : MonoBehaviour
 		{
 			admob.Admob.Instance().showRewardedVideo ();
 			admob.Admob.Instance().loadRewardedVideo ("YOUR_ADMOB_REWARDED_VIDEO_UNIT_ID");
-			// Each call adds the handler again, so later events reach onRewardedEvent once for
-			// every time it was added.
-			admob.Admob.Instance().rewardedVideoEventHandler += onRewardedEvent; 
 		}
 		else
 		{
