@@ -27,7 +27,7 @@ public class UIPanel : Behaviour {
 /// </summary>
 public abstract class UITweener : MonoBehaviour {
 	public float duration = 1;
-	public Direction direction = Direction.Forward;
+	Direction direction = Direction.Forward;
 	float factor;
 
 	public void PlayForward () {
