@@ -2,6 +2,7 @@
 // with the fields that the scene would set, runs frames, gives the player's input and prints what
 // the scripts did.
 using System;
+using System.Globalization;
 using System.IO;
 using System.Reflection;
 using UnityEngine;
@@ -162,7 +163,7 @@ public static class Program {
 		wheel.ViewVideoAd();
 		Host.Frame(0.05f);
 		Say("video ad: Currency " + PlayerPrefs.GetInt("Currency") + ", next in " + wheel.VideoTimerLabel.text);
-		PlayerPrefs.SetString("VIDEOTIME", Convert.ToString(DateTime.Now.AddMinutes(-5)));
+		PlayerPrefs.SetString("VIDEOTIME", Convert.ToString(DateTime.Now.AddMinutes(-5), CultureInfo.InvariantCulture));
 		Host.Frame(0.05f);
 		Say("five minutes later: " + wheel.VideoTimerLabel.text);
 		wheel.ViewVideoAd();

@@ -1,5 +1,6 @@
 using UnityEngine;
 using System;
+using System.Globalization;
 using Heyzap;
 using StartApp;
 using UnityEngine.Advertisements;
@@ -51,6 +52,11 @@ public class SpinningWheel : MonoBehaviour
 			}
 	}
 
+	void OnDestroy()
+	{
+		admob.Admob.Instance().rewardedVideoEventHandler -= onRewardedEvent;
+	}
+
 	void onRewardedEvent(string eventName, string msg) 
 	{
 		// This pays the 500 when the video starts, not when it finishes.
@@ -58,7 +64,7 @@ public class SpinningWheel : MonoBehaviour
 		{
 			PlayerPrefs.SetInt("Currency",PlayerPrefs.GetInt("Currency")+500);
 			DateTime temp = DateTime.Now;
-			string whatToRemember = Convert.ToString(temp);
+			string whatToRemember = Convert.ToString(temp, CultureInfo.InvariantCulture);
 			PlayerPrefs.SetString("VIDEOTIME",whatToRemember);
 			videoButton.GetComponent<BoxCollider>().enabled = false;
 		}
@@ -177,9 +183,9 @@ public class SpinningWheel : MonoBehaviour
 		claimRewardButton.SetActive(false);
 		PlayerPrefs.SetInt("CLICKABLE",0);
 		DateTime temp = DateTime.Now;
-		string whatToRemember = Convert.ToString(temp);
-		// Claim time is saved as a local date string; TimeCheck parses it back to work out the
-		// twelve-hour cooldown.
+		string whatToRemember = Convert.ToString(temp, CultureInfo.InvariantCulture);
+		// Claim time is saved as a local date string in the invariant culture's format, so that
+		// TimeCheck parses it back the same way to work out the twelve-hour cooldown.
 		PlayerPrefs.SetString("HELLO",whatToRemember);
 		freeGiftButton.GetComponent<BoxCollider>().enabled = false;
 
@@ -194,7 +200,7 @@ public class SpinningWheel : MonoBehaviour
 		if(PlayerPrefs.HasKey("HELLO"))
 		{
 			string historicalTime = PlayerPrefs.GetString ("HELLO");
-			DateTime myDate = Convert.ToDateTime(historicalTime);
+			DateTime myDate = Convert.ToDateTime(historicalTime, CultureInfo.InvariantCulture);
 			DateTime temp = DateTime.Now;
 			TimeSpan difference = temp.Subtract(myDate);
 			if(difference.TotalHours>=12)
@@ -211,7 +217,7 @@ public class SpinningWheel : MonoBehaviour
 		if(PlayerPrefs.HasKey("STATICTIME"))
 		{
 			string historicalTime = PlayerPrefs.GetString ("STATICTIME");
-			DateTime myDate = Convert.ToDateTime(historicalTime);
+			DateTime myDate = Convert.ToDateTime(historicalTime, CultureInfo.InvariantCulture);
 			DateTime temp = DateTime.Now;
 			TimeSpan difference = temp.Subtract(myDate);
 			if(difference.TotalMinutes>=2)
@@ -230,7 +236,7 @@ public class SpinningWheel : MonoBehaviour
 		if(PlayerPrefs.HasKey("VIDEOTIME"))
 		{
 			string historicalTime = PlayerPrefs.GetString ("VIDEOTIME");
-			DateTime myDate = Convert.ToDateTime(historicalTime);
+			DateTime myDate = Convert.ToDateTime(historicalTime, CultureInfo.InvariantCulture);
 			DateTime temp = DateTime.Now;
 			TimeSpan difference = temp.Subtract(myDate);
 			if(difference.TotalMinutes>=5)
@@ -256,7 +262,7 @@ public class SpinningWheel : MonoBehaviour
 			admob.Admob.Instance().loadInterstitial();
 			PlayerPrefs.SetInt("Currency",PlayerPrefs.GetInt("Currency")+50);
 			DateTime temp = DateTime.Now;
-			string whatToRemember = Convert.ToString(temp);
+			string whatToRemember = Convert.ToString(temp, CultureInfo.InvariantCulture);
 			PlayerPrefs.SetString("STATICTIME",whatToRemember);
 			staticButton.GetComponent<BoxCollider>().enabled = false;
 		}
@@ -267,7 +273,7 @@ public class SpinningWheel : MonoBehaviour
 			StartAppWrapper.loadAd();
 			PlayerPrefs.SetInt("Currency",PlayerPrefs.GetInt("Currency")+50);
 			DateTime temp = DateTime.Now;
-			string whatToRemember = Convert.ToString(temp);
+			string whatToRemember = Convert.ToString(temp, CultureInfo.InvariantCulture);
 			PlayerPrefs.SetString("STATICTIME",whatToRemember);
 			staticButton.GetComponent<BoxCollider>().enabled = false;
 		}
@@ -280,10 +286,11 @@ public class SpinningWheel : MonoBehaviour
 	{
 		if (HZIncentivizedAd.isAvailable())
 		{
+			heyzaponce = false;
 			HZIncentivizedAd.AdDisplayListener listener = delegate(string state, string tag) {
 				if (state.Equals("available"))
 				{
-					// Stops repeated "available" events from showing the Heyzap ad more than once.
+					// Stops repeated "available" events from showing the Heyzap ad more than once a press.
 					if(!heyzaponce)
 					{
 						HZIncentivizedAd.show ();
@@ -298,7 +305,7 @@ public class SpinningWheel : MonoBehaviour
 				{
 					PlayerPrefs.SetInt("Currency",PlayerPrefs.GetInt("Currency")+500);
 					DateTime temp = DateTime.Now;
-					string whatToRemember = Convert.ToString(temp);
+					string whatToRemember = Convert.ToString(temp, CultureInfo.InvariantCulture);
 					PlayerPrefs.SetString("VIDEOTIME",whatToRemember);
 					videoButton.GetComponent<BoxCollider>().enabled = false;
 				}
@@ -342,7 +349,7 @@ public class SpinningWheel : MonoBehaviour
 		case ShowResult.Finished:
 			PlayerPrefs.SetInt("Currency",PlayerPrefs.GetInt("Currency")+500);
 			DateTime temp = DateTime.Now;
-			string whatToRemember = Convert.ToString(temp);
+			string whatToRemember = Convert.ToString(temp, CultureInfo.InvariantCulture);
 			PlayerPrefs.SetString("VIDEOTIME",whatToRemember);
 			videoButton.GetComponent<BoxCollider>().enabled = false;
 			break;

@@ -48,9 +48,9 @@ public class UpgradesDisplay : MonoBehaviour
 		// The key is built from the current car, for example CAR3SPEEDLEVEL when carcounter is 3.
 		switch(PlayerPrefs.GetInt("CAR"+MenuScript.carcounter+"SPEEDLEVEL"))
 		{
-		// Level 1 is the only case that turns all levels back to labels; each higher case switches
-		// only levels 2 up to itself. Values outside 1 to 5, including 0 for a key that is
-		// missing, leave the display unchanged.
+		// Each case shows sprites for levels 2 up to itself and labels above it, so level 1 turns
+		// all levels back to labels. Values outside 1 to 5, including 0 for a key that is missing,
+		// leave the display unchanged.
 		case 1:
 			engineLV5PL.enabled = true;
 			engineLV5SP.enabled = false;
@@ -62,16 +62,28 @@ public class UpgradesDisplay : MonoBehaviour
 			engineLV2SP.enabled = false;
 			break;
 		case 2:
+			engineLV5PL.enabled = true;
+			engineLV5SP.enabled = false;
+			engineLV4PL.enabled = true;
+			engineLV4SP.enabled = false;
+			engineLV3PL.enabled = true;
+			engineLV3SP.enabled = false;
 			engineLV2PL.enabled = false;
 			engineLV2SP.enabled = true;
 			break;
 		case 3:
+			engineLV5PL.enabled = true;
+			engineLV5SP.enabled = false;
+			engineLV4PL.enabled = true;
+			engineLV4SP.enabled = false;
 			engineLV3PL.enabled = false;
 			engineLV3SP.enabled = true;
 			engineLV2PL.enabled = false;
 			engineLV2SP.enabled = true;
 			break;
 		case 4:
+			engineLV5PL.enabled = true;
+			engineLV5SP.enabled = false;
 			engineLV4PL.enabled = false;
 			engineLV4SP.enabled = true;
 			engineLV3PL.enabled = false;
@@ -106,16 +118,28 @@ public class UpgradesDisplay : MonoBehaviour
 			suspensionLV2SP.enabled = false;
 			break;
 		case 2:
+			suspensionLV5PL.enabled = true;
+			suspensionLV5SP.enabled = false;
+			suspensionLV4PL.enabled = true;
+			suspensionLV4SP.enabled = false;
+			suspensionLV3PL.enabled = true;
+			suspensionLV3SP.enabled = false;
 			suspensionLV2PL.enabled = false;
 			suspensionLV2SP.enabled = true;
 			break;
 		case 3:
+			suspensionLV5PL.enabled = true;
+			suspensionLV5SP.enabled = false;
+			suspensionLV4PL.enabled = true;
+			suspensionLV4SP.enabled = false;
 			suspensionLV3PL.enabled = false;
 			suspensionLV3SP.enabled = true;
 			suspensionLV2PL.enabled = false;
 			suspensionLV2SP.enabled = true;
 			break;
 		case 4:
+			suspensionLV5PL.enabled = true;
+			suspensionLV5SP.enabled = false;
 			suspensionLV4PL.enabled = false;
 			suspensionLV4SP.enabled = true;
 			suspensionLV3PL.enabled = false;
@@ -149,16 +173,28 @@ public class UpgradesDisplay : MonoBehaviour
 			brakesLV2SP.enabled = false;
 			break;
 		case 2:
+			brakesLV5PL.enabled = true;
+			brakesLV5SP.enabled = false;
+			brakesLV4PL.enabled = true;
+			brakesLV4SP.enabled = false;
+			brakesLV3PL.enabled = true;
+			brakesLV3SP.enabled = false;
 			brakesLV2PL.enabled = false;
 			brakesLV2SP.enabled = true;
 			break;
 		case 3:
+			brakesLV5PL.enabled = true;
+			brakesLV5SP.enabled = false;
+			brakesLV4PL.enabled = true;
+			brakesLV4SP.enabled = false;
 			brakesLV3PL.enabled = false;
 			brakesLV3SP.enabled = true;
 			brakesLV2PL.enabled = false;
 			brakesLV2SP.enabled = true;
 			break;
 		case 4:
+			brakesLV5PL.enabled = true;
+			brakesLV5SP.enabled = false;
 			brakesLV4PL.enabled = false;
 			brakesLV4SP.enabled = true;
 			brakesLV3PL.enabled = false;

@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using System.Text.RegularExpressions;
 using UnityEngine;
 using Xunit;
@@ -64,7 +65,10 @@ public class AdTests : SceneTest {
 			Host.Frame(0.05f);
 		}
 		Assert.Equal(0, wheel.pivotPoint.GetComponent<WheelJoint2D>().motor.motorSpeed);
+		// The claim time is read back the same way after the device's culture changes.
+		CultureInfo.CurrentCulture = new CultureInfo("en-US");
 		wheel.ClaimReward();
+		CultureInfo.CurrentCulture = new CultureInfo("de-DE");
 		Host.Frame(0.05f);
 		int reward = PlayerPrefs.GetInt("Currency");
 		Assert.Equal(reward == 0 ? "NO REWARD" : "Earned $ " + reward, wheel.rewardLabel.text);
@@ -90,7 +94,7 @@ public class AdTests : SceneTest {
 		SpinningWheel wheel = Wheel();
 		GameObject[] buttons = { wheel.freeGiftButton, wheel.staticButton, wheel.videoButton };
 		foreach(string key in new[] { "HELLO", "STATICTIME", "VIDEOTIME" }){
-			PlayerPrefs.SetString(key, Convert.ToString(DateTime.Now.AddMinutes(-1)));
+			PlayerPrefs.SetString(key, Convert.ToString(DateTime.Now.AddMinutes(-1), CultureInfo.InvariantCulture));
 		}
 		foreach(GameObject button in buttons){
 			button.GetComponent<BoxCollider>().enabled = false;
@@ -98,9 +102,9 @@ public class AdTests : SceneTest {
 		Host.Frame(0.05f);
 		Assert.Equal(new[] { "11 : 58 : 59", "00 : 0 : 59", "00 : 3 : 59" }, new[] { wheel.timerLabel.text, wheel.StaticTimerLabel.text, wheel.VideoTimerLabel.text });
 		Assert.DoesNotContain(buttons, Enabled);
-		PlayerPrefs.SetString("HELLO", Convert.ToString(DateTime.Now.AddHours(-12)));
-		PlayerPrefs.SetString("STATICTIME", Convert.ToString(DateTime.Now.AddMinutes(-2)));
-		PlayerPrefs.SetString("VIDEOTIME", Convert.ToString(DateTime.Now.AddMinutes(-5)));
+		PlayerPrefs.SetString("HELLO", Convert.ToString(DateTime.Now.AddHours(-12), CultureInfo.InvariantCulture));
+		PlayerPrefs.SetString("STATICTIME", Convert.ToString(DateTime.Now.AddMinutes(-2), CultureInfo.InvariantCulture));
+		PlayerPrefs.SetString("VIDEOTIME", Convert.ToString(DateTime.Now.AddMinutes(-5), CultureInfo.InvariantCulture));
 		Host.Frame(0.05f);
 		Assert.All(buttons, button => Assert.True(Enabled(button)));
 		Assert.Equal("WATCH STATIC AD TO GET INSTANT CASH REWARD OF $50", wheel.StaticTimerLabel.text);
@@ -135,6 +139,17 @@ public class AdTests : SceneTest {
 		wheel.ViewVideoAd();
 		Assert.Equal(1500, PlayerPrefs.GetInt("Currency"));
 		Assert.Equal(2, Regex.Matches(log.ToString(), "AdMob: rewarded video shown").Count);
+		wheel.ViewVideoAd();
+		Assert.Equal(2000, PlayerPrefs.GetInt("Currency"));
+		Assert.Equal(2, Regex.Matches(log.ToString(), "Heyzap: incentivized ad shown").Count);
+	}
+
+	[Fact]
+	public void VideoAdPaysOnceAfterTheMenuIsLoadedAgain () {
+		Wheel();
+		Application.LoadLevel(0);
+		Wheel().ViewVideoAd();
+		Assert.Equal(500, PlayerPrefs.GetInt("Currency"));
 	}
 
 	[Fact]

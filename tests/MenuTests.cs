@@ -54,16 +54,24 @@ public class MenuTests : SceneTest {
 
 	[Fact]
 	public void UpgradeRowsShowTheSelectedCarsLevels () {
-		MenuScript.carcounter = 2;
+		foreach(string row in new[] { "SPEED", "HANDLING", "BRAKE" }){
+			PlayerPrefs.SetInt("CAR1" + row + "LEVEL", 5);
+		}
 		PlayerPrefs.SetInt("CAR2SPEEDLEVEL", 3);
 		PlayerPrefs.SetInt("CAR2HANDLINGLEVEL", 2);
-		PlayerPrefs.SetInt("CAR2BRAKELEVEL", 5);
+		PlayerPrefs.SetInt("CAR2BRAKELEVEL", 4);
+		MenuScript.carcounter = 1;
 		Scenes.Menu();
+		Host.Frame(0.05f);
+		MenuScript.carcounter = 2;
 		Host.Frame(0.05f);
 		UpgradesDisplay rows = Scenes.upgrades;
 		Assert.True(rows.engineLV2SP.enabled && rows.engineLV3SP.enabled && !rows.engineLV2PL.enabled && !rows.engineLV3PL.enabled);
+		Assert.True(rows.engineLV4PL.enabled && rows.engineLV5PL.enabled && !rows.engineLV4SP.enabled && !rows.engineLV5SP.enabled);
 		Assert.True(rows.suspensionLV2SP.enabled && !rows.suspensionLV2PL.enabled);
-		Assert.True(rows.brakesLV5SP.enabled && !rows.brakesLV5PL.enabled);
+		Assert.True(rows.suspensionLV3PL.enabled && !rows.suspensionLV3SP.enabled && !rows.suspensionLV5SP.enabled);
+		Assert.True(rows.brakesLV4SP.enabled && !rows.brakesLV4PL.enabled);
+		Assert.True(rows.brakesLV5PL.enabled && !rows.brakesLV5SP.enabled);
 	}
 
 	[Fact]

@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using System.IO;
 using System.Reflection;
 using UnityEngine;
@@ -21,6 +22,7 @@ public abstract class SceneTest {
 			flag.SetValue(null, false);
 		}
 		MenuScript.carcounter = 0;
+		CultureInfo.CurrentCulture = CultureInfo.InvariantCulture;
 		Console.SetOut(log);
 	}
 }

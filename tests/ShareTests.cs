@@ -21,6 +21,7 @@ public class ShareTests : SceneTest {
 		string png = Assert.Single(Directory.GetFiles(Application.persistentDataPath, "*.png"));
 		Assert.Equal(new byte[] { 0x89, (byte)'P', (byte)'N', (byte)'G' }, File.ReadAllBytes(png)[..4]);
 		Assert.Contains("android.content.Intent.putExtra(android.intent.extra.STREAM, android.net.Uri.parse(file://" + png + "))", log.ToString());
+		Assert.Contains("android.content.Intent.setType(image/png)", log.ToString());
 		Assert.Contains("startActivity(android.content.Intent)", log.ToString());
 	}
 

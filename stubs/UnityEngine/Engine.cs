@@ -8,9 +8,15 @@ using System.Reflection;
 
 namespace UnityEngine {
 	public class Object {
+		bool destroyed;
+
 		// Unity lets an object stand for "it exists" in a condition, as in if(!handler).
 		public static implicit operator bool (Object obj) {
-			return !ReferenceEquals(obj, null);
+			return !ReferenceEquals(obj, null) && !obj.destroyed;
+		}
+
+		public static void Destroy (Object obj) {
+			obj.destroyed = true;
 		}
 
 		public static Object FindObjectOfType (Type type) {
@@ -179,9 +185,13 @@ namespace UnityEngine {
 	public static partial class Application {
 		public static int loadedLevel { get; internal set; }
 
-		// Ends the current scene; the host then builds scene index.
+		// Ends the current scene, calling OnDestroy on what was awoken; the host then builds scene
+		// index.
 		public static void LoadLevel (int index) {
 			Debug.Log("LoadLevel(" + index + ")");
+			foreach(Behaviour b in GameObject.scene.SelectMany(g => g.components).OfType<Behaviour>().Where(b => b.awoken).ToList()){
+				b.Send("OnDestroy");
+			}
 			GameObject.scene.Clear();
 			loadedLevel = index;
 		}
