@@ -331,7 +331,7 @@ public class SpinningWheel : MonoBehaviour
 	public void ShowAD(string zone = "rewardedVideoZone")
 	{
 		ShowOptions options = new ShowOptions();
-		options.resultCallback = AdCallbackhanler;
+		options.resultCallback = AdCallbackHandler;
 		Advertisement.Show(zone,options);
 		
 	}
@@ -341,7 +341,7 @@ public class SpinningWheel : MonoBehaviour
 	/// <summary>
 	/// Only a finished Unity ad pays and starts the five-minute video cooldown.
 	/// </summary>
-	void AdCallbackhanler(ShowResult result)
+	void AdCallbackHandler(ShowResult result)
 	{
 		switch(result)
 			
